@@ -30,6 +30,7 @@ public partial class scene1 : MonoBehaviour {
 	
 	
 	public virtual void Update() {
+		if (!walkStatus) MyUpdate();
 	}
 	
 	

@@ -94,6 +94,48 @@ public class LevelTests : SceneTest {
 	}
 	
 	[Fact]
+	public void WalkerWalksTowardATargetInTheField() {
+		Run(3);
+		scene1 walker = Find<scene1>();
+		walker.transform.position = new Vector3(0, 2, 0);
+		Program.Command(@"wait 0");
+		Vector3 target = walker.targetPosition;
+		Assert.InRange(target.x, 47, 69);
+		Assert.InRange(target.z, 39, 56);
+		Assert.Equal(2, target.y);
+		Vector3 at = walker.transform.position;
+		Assert.Equal(2, at.y);
+		Assert.Equal(0, walker.transform.forward.y);
+		Assert.Equal((target - new Vector3(0, 2, 0)).magnitude - walker.Speed * Time.deltaTime, (target - at).magnitude, 3);
+	}
+	
+	[Fact]
+	public void BulletKillsTheWalkerAndEndsTheLevelFourSecondsLater() {
+		Run(3, @"shoot");
+		Assert.Contains(@"walker animation plays death", Engine.log);
+		scene1 walker = Find<scene1>();
+		Vector3 at = walker.transform.position;
+		Program.Command(@"wait 3.5");
+		Assert.Equal(at, walker.transform.position);
+		Assert.Equal(0, PlayerPrefs.GetInt(@"gameLevel"));
+		Program.Command(@"wait 0.6");
+		Assert.Equal(3, PlayerPrefs.GetInt(@"gameLevel"));
+		Assert.Contains(@"Scene 1 :3", Engine.log);
+		Assert.Equal(19, Application.loadedLevel);
+		Assert.IsType<scene1LevelClear>(Find<MonoBehaviour>());
+	}
+	
+	[Fact]
+	public void CollisionWithAnythingElseChangesNothing() {
+		Run(3);
+		Engine.Send(@"OnCollisionEnter", new Collision { other = new GameObject(@"rock").transform });
+		Program.Command(@"wait 5");
+		Assert.False(Find<scene1>().walkStatus);
+		Assert.Empty(Logged(@"walker"));
+		Assert.Equal(3, Application.loadedLevel);
+	}
+	
+	[Fact]
 	public void UnderConstructionIsTypedOneCharacterEachStep() {
 		Run(18, @"wait 0.3");
 		Assert.True(Drawn(@"Box ""Un"""));

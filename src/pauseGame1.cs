@@ -40,6 +40,8 @@ public partial class pauseGame1 : MonoBehaviour {
 		UnityEngine.GUI.skin = mySkin;
 		
 		if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 3.3f, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 8), btnPlay, string.Empty)) {
+			StartCoroutine(Load());
+			UnityEngine.Application.LoadLevel(1);
 		}
 		
 		if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2.3f, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 8), moregames, string.Empty)) {

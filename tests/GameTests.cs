@@ -145,6 +145,28 @@ public class LevelTests : SceneTest {
 }
 
 public class MenuTests : SceneTest {
+	[Fact]
+	public void PlayShowsTheActivityIndicatorAndLoadsTheFirstLevel() {
+		Run(0, @"tap 600 170");
+		Assert.Equal(new[] { @"Handheld activity indicator style Large", @"Handheld activity indicator starts" }, Logged(@"Handheld"));
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.NotNull(Find<gamEnd>());
+	}
+	
+	[Fact]
+	public void EscapeOpensTheQuitDialogWhoseButtonsCloseItOrQuit() {
+		Run(0, @"key Escape");
+		Assert.True(Drawn(@"DrawTexture texBG") && Drawn(@"DrawTexture texQuit"));
+		Program.Command(@"tap 500 300");
+		Program.Command(@"wait 0");
+		Assert.False(Drawn(@"DrawTexture texQuit"));
+		Program.Command(@"key Escape");
+		Assert.True(Drawn(@"DrawTexture texQuit"));
+		Assert.False(Engine.quit);
+		Program.Command(@"tap 250 300");
+		Assert.True(Engine.quit);
+	}
+	
 	[Theory]
 	[InlineData(120, @"120")]
 	[InlineData(null, @"0")]

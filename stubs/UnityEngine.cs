@@ -252,6 +252,7 @@ namespace UnityEngine {
 			scene.Clear();
 			destroys.Clear();
 			routines.Clear();
+			started.Clear();
 			Application.loadedLevel = build(level);
 		}
 		

@@ -6,7 +6,7 @@ public partial class gamEnd : MonoBehaviour {
 	
 	
  /// <summary>
- /// Captured once when the component is constructed. The award and clear images use these cached
+ /// Captured once in Awake. The award and clear images use these cached
  /// sizes, while labels and buttons read Screen each frame.
  /// </summary>
  private float SW;
@@ -45,7 +45,7 @@ public	int level = 0;
 	
 	
 	
-	public gamEnd() {
+	public virtual void Awake() {
 		SW = UnityEngine.Screen.width;
 		SH = UnityEngine.Screen.height;
 	}

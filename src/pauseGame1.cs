@@ -13,9 +13,9 @@ public partial class pauseGame1 : MonoBehaviour {
 	public	bool p;
 	public	int score = 0;
 	/// <summary>
-	/// Sized from the screen at construction: half the width and height, centred.
+	/// Sized from the screen in Awake: half the width and height, centred.
 	/// </summary>
-	public Rect windowRect = new Rect(UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 4, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2);
+	public Rect windowRect;
 	public	Texture texBG;
 	public	Texture texQuit;
 	public	bool isQuit = true;
@@ -25,7 +25,8 @@ public partial class pauseGame1 : MonoBehaviour {
 	
 	
 	
-	public pauseGame1() {
+	public virtual void Awake() {
+		windowRect = new Rect(UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 4, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2);
 		SW = UnityEngine.Screen.width;
 		SH = UnityEngine.Screen.height;
 	}

@@ -18,7 +18,7 @@ public partial class scene1 : MonoBehaviour {
 	
 	
 	
-	public scene1() {
+	public virtual void Awake() {
 		SW = UnityEngine.Screen.width;
 		SH = UnityEngine.Screen.height;
 	}

@@ -33,7 +33,9 @@ namespace UnityEngine {
 		}
 		
 		public Component AddComponent(System.Type type) {
+			Screen.constructing = true;
 			Component component = (Component)System.Activator.CreateInstance(type);
+			Screen.constructing = false;
 			component.gameObject = this;
 			components.Add(component);
 			return component;
@@ -154,8 +156,16 @@ namespace UnityEngine {
 	}
 
 	public static class Screen {
-		public static int width = 800;
-		public static int height = 480;
+		// Set while a script is constructed: the engine refuses screen queries from a constructor or field initializer.
+		internal static bool constructing;
+		public static int width { get { return Size(800); } }
+		public static int height { get { return Size(480); } }
+		
+		static int Size(int size) {
+			if (!constructing) return size;
+			Engine.Log(@"Error: Screen is not allowed to be called from a MonoBehaviour constructor or field initializer");
+			return 0;
+		}
 	}
 
 	public static class Application {
@@ -254,6 +264,7 @@ namespace UnityEngine {
 			routines.Clear();
 			started.Clear();
 			Application.loadedLevel = build(level);
+			Send(@"Awake");
 		}
 		
 		// Calls the method of that name on each script of each active object that declares it.

@@ -65,7 +65,7 @@ public class LevelTests : SceneTest {
 	public void LevelClearDrawsTheAwardOfItsBand(int level, string award) {
 		Run(level, @"body 3", @"head 3");
 		Assert.Equal(new[] { award }, Engine.gui.Where(l => l.StartsWith(@"DrawTexture award")).Select(l => l.Split(' ')[1]));
-		Assert.True(Drawn(@"DrawTexture clear"));
+		Assert.True(Drawn(@"DrawTexture clear (207.8, 80, 400, 120)"));
 	}
 	
 	[Theory]
@@ -156,7 +156,7 @@ public class MenuTests : SceneTest {
 	[Fact]
 	public void EscapeOpensTheQuitDialogWhoseButtonsCloseItOrQuit() {
 		Run(0, @"key Escape");
-		Assert.True(Drawn(@"DrawTexture texBG") && Drawn(@"DrawTexture texQuit"));
+		Assert.True(Drawn(@"DrawTexture texBG (0, 0, 800, 480)") && Drawn(@"DrawTexture texQuit (200, 144, 400, 202.1)"));
 		Program.Command(@"tap 500 300");
 		Program.Command(@"wait 0");
 		Assert.False(Drawn(@"DrawTexture texQuit"));

@@ -52,8 +52,8 @@ public	int level = 0;
 	
 	
 	public virtual void Start() {
-		string _lang = System.Convert.ToString(UnityEngine.Application.systemLanguage);
-		if( System.Convert.ToBoolean(_lang == "German" || _lang == "Spanish" || _lang == "French" || _lang == "Japanese" || _lang == "Italian" || _lang == "Russian" || _lang == "Portuguese" || _lang == "Turkish" || _lang == "Indonesian" || _lang == "Chinese")) {
+		string _lang = UnityEngine.Application.systemLanguage.ToString();
+		if( _lang == "German" || _lang == "Spanish" || _lang == "French" || _lang == "Japanese" || _lang == "Italian" || _lang == "Russian" || _lang == "Portuguese" || _lang == "Turkish" || _lang == "Indonesian" || _lang == "Chinese") {
 			LocalizationText.SetLanguage(_lang);
 		} else {
 			LocalizationText.SetLanguage(@"English");
@@ -203,12 +203,11 @@ public	int level = 0;
 	
 	
 	public virtual void OnGUI() {
-		bool _state1 = true;
 		UnityEngine.GUI.skin = myskin;
 		// The stage number is always shown as 1.
 		UnityEngine.GUI.Label(new Rect(UnityEngine.Screen.width / 2.5f, UnityEngine.Screen.height * 0.9f, UnityEngine.Screen.width * 0.1875f, UnityEngine.Screen.height * 0.104f), LocalizationText.GetText(@"stage") + @" 1", mySkin.label);
 		UnityEngine.GUI.Label(new Rect(UnityEngine.Screen.width / 2.5f, UnityEngine.Screen.height * 0.8f, UnityEngine.Screen.width * 0.1875f, UnityEngine.Screen.height * 0.104f), LocalizationText.GetText(@"level") + @" " + gameLevel, myskin.label);
-		if (gameEnd == _state1) {
+		if (gameEnd) {
 			// Started again on every GUI pass while gameEnd is set. The coroutine only waits, so
 			// the drawing below is not delayed.
 			StartCoroutine(mywait());
@@ -264,7 +263,7 @@ public	int level = 0;
 		
 		
 		// Drawn after the level-clear screen, so it covers that screen when both flags are set.
-		if (gameOver == _state1) {
+		if (gameOver) {
 			UnityEngine.GUI.DrawTexture(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), gamOver);
 			if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width / 7, UnityEngine.Screen.height / 2, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 6), main, string.Empty)) {
 				UnityEngine.Application.LoadLevel(0);

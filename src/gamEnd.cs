@@ -109,7 +109,7 @@ public	int level = 0;
 		
 		
 		// Either kind of hit clears this level, e.g. 1 body and 0 head.
-		if (gameLevel == 9)			if (body1 >= 1 || head >= 1) {
+		if (gameLevel == 9 && (body1 >= 1 || head >= 1)) {
 			admob.active = true;
 			gameEnd = true;
 			level = UnityEngine.Application.loadedLevel;
@@ -138,7 +138,7 @@ public	int level = 0;
 		}
 		
 		
-		if (gameLevel == 12)			if (body1 >= 2 || head >= 2) {
+		if (gameLevel == 12 && (body1 >= 2 || head >= 2)) {
 			admob.active = true;
 			gameEnd = true;
 			level = UnityEngine.Application.loadedLevel;

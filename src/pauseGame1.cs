@@ -51,7 +51,7 @@ public partial class pauseGame1 : MonoBehaviour {
 		UnityEngine.GUI.DrawTexture(new Rect(UnityEngine.Screen.width / 2.3f, UnityEngine.Screen.height / 1.7f, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2.6f), btnicon);
 		
 		// isQuit true keeps the dialog hidden. Escape clears it in Update, which opens the dialog.
-		if (!System.Convert.ToBoolean(isQuit)) {
+		if (!isQuit) {
 			UnityEngine.GUI.DrawTexture(new Rect(0, 0, SW, SH), texBG);
 			UnityEngine.GUI.DrawTexture(new Rect(SW * 0.25f, SH * 0.3f, SW * 0.5f, SH * 0.421f), texQuit);
 			// Requires at least one custom style in mySkin, or indexing throws.
@@ -79,7 +79,7 @@ public partial class pauseGame1 : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		if (UnityEngine.Input.GetKeyDown((KeyCode)(KeyCode.Escape))) {
+		if (UnityEngine.Input.GetKeyDown(KeyCode.Escape)) {
 			isQuit = false;
 		}
 		

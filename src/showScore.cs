@@ -8,8 +8,7 @@ public partial class showScore : MonoBehaviour {
 	/// Reads every frame, giving 0 if never saved. Needs a "Score" object with a GUIText.
 	/// </summary>
 	public virtual void Update() {
-		int _score = System.Convert.ToInt32(UnityEngine.PlayerPrefs.GetInt(@"highscore"));
-		UnityEngine.GameObject.Find(@"Score").guiText.text = string.Empty + _score;
+		UnityEngine.GameObject.Find(@"Score").guiText.text = string.Empty + UnityEngine.PlayerPrefs.GetInt(@"highscore");
 	}
 	
 	public virtual void Main() {}
